@@ -1,0 +1,37 @@
+namespace RushHour
+{    
+    //--------------------------------------------------------------------
+    // グローバル変数定義クラス
+    //--------------------------------------------------------------------    
+    public static class GV //グローバル変数定義宣言
+    {
+        //--------------------------------------------------------------------
+        //グローバル変数定数
+        //--------------------------------------------------------------------
+        public const string Gfpath = "hwaves\\hwave";
+
+        //--------------------------------------------------------------------
+        //グローバル変数ヘルパー
+        //--------------------------------------------------------------------
+        private static int _globalValue;
+        private static int _timeFlg;
+        private static int _playFlg;        
+        public static int GVal
+        {
+            get { return _globalValue; }
+            set { _globalValue = value; }
+        }
+
+        public static int TFlg
+        {
+            get { return _timeFlg; }
+            set { _timeFlg = value; }
+        }
+
+        public static int SFlg
+        {
+            get { return _playFlg; }
+            set { _playFlg = value; }
+        }
+    }
+}
