@@ -21,7 +21,7 @@ namespace RushHour
             this.timer = this.CreateTimer();//タイマー処理セットアップ
             this.timer.Start();//タイマー開始
 
-            GV.GVal = 0;
+            GV.WavFileNo = 0;
             GV.SFlg = 1;
             GV.TFlg = 1;
         }
@@ -46,7 +46,7 @@ namespace RushHour
                 {
                     if ((trigm % 15 == 0) && (trigs <= 15))
                     {
-                        fn = GV.Gfpath + GV.GVal + ".wav";
+                        fn = GV.Gfpath + GV.WavFileNo + ".wav";
                         if (GV.SFlg == 1)
                         {
                             this.PlaySound(fn);
@@ -108,8 +108,8 @@ namespace RushHour
             {
                 GV.TFlg = 2;
                 //Wavファイル名連結
-                GV.GVal = WavNo.SelectedIndex - 1;//コンボボックス選択値
-                var fn = GV.Gfpath + GV.GVal + ".wav";
+                GV.WavFileNo = WavNo.SelectedIndex - 1;//コンボボックス選択値
+                var fn = GV.Gfpath + GV.WavFileNo + ".wav";
 
                 // wave file play!!
                 this.PlaySound(fn);

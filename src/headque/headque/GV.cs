@@ -13,13 +13,13 @@ namespace RushHour
         //--------------------------------------------------------------------
         //グローバル変数ヘルパー
         //--------------------------------------------------------------------
-        private static int _globalValue;
+        private static int _wavFileNo;
         private static int _timeFlg;
         private static int _playFlg;        
-        public static int GVal
+        public static int WavFileNo
         {
-            get { return _globalValue; }
-            set { _globalValue = value; }
+            get { return _wavFileNo; }
+            set { _wavFileNo = value; }
         }
 
         public static int TFlg
